@@ -24,9 +24,9 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        // No parents here, so both are the object's own state.
         public GameObject gameObject { get { return this; } }
 
+        // No parents here, so both are the object's own state.
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active; } }
 
