@@ -29,6 +29,7 @@ public class level2Manager : MonoBehaviour {
     public GameObject ApareFrisca1;
     public GameObject ApareFrisca2;
     public GameObject ApareFrisca3;
+    GameObject lastFrisca; // the cream chosen last, whose delayed swap is the one that counts
 
     public GameObject MeniuBomboane1;
     public GameObject MeniuBomboane2;
@@ -251,12 +252,13 @@ public class level2Manager : MonoBehaviour {
 
 	/// <summary>
 	/// Only one cream can be on the treat at a time: choosing one hides its menu icon and shows it,
-	/// and ApareFrisca1Anim puts the others back after a delay.
+	/// and ApareFrisca1Anim puts the others back after a delay, unless another cream was chosen meanwhile.
 	/// </summary>
 	public void DoFrisca1()
 	{
 		MeniuFrisca1.SetActive (false);
         ApareFrisca1.SetActive (true);
+        lastFrisca = ApareFrisca1;
         SoundManagerScript.PlaySound("swipe");
         StartCoroutine (ApareFrisca1Anim ());
 	}
@@ -265,6 +267,7 @@ public class level2Manager : MonoBehaviour {
 	{
 		MeniuFrisca2.SetActive (false);
         ApareFrisca2.SetActive (true);
+        lastFrisca = ApareFrisca2;
         SoundManagerScript.PlaySound("swipe");
         StartCoroutine (ApareFrisca2Anim ());
 	}
@@ -273,6 +276,7 @@ public class level2Manager : MonoBehaviour {
 	{
 		MeniuFrisca3.SetActive (false);
         ApareFrisca3.SetActive (true);
+        lastFrisca = ApareFrisca3;
         SoundManagerScript.PlaySound("swipe");
         StartCoroutine (ApareFrisca3Anim ());
 				
@@ -407,11 +411,13 @@ public class level2Manager : MonoBehaviour {
 
 	/// <summary>
 	/// The 0.25s wait lets the swipe sound and the new cream appear before the previous choice
-	/// vanishes; an icon that is still active is left alone.
+	/// vanishes; an icon that is still active is left alone, and a cream chosen during the wait is
+	/// left to its own swap.
 	/// </summary>
 	IEnumerator ApareFrisca1Anim()
 	{
         yield return new WaitForSeconds (0.25f);
+		if (lastFrisca != ApareFrisca1) yield break;
 		if (!MeniuFrisca2.activeInHierarchy) {
 			MeniuFrisca2.SetActive (true);
 			ApareFrisca2.SetActive (false);
@@ -425,6 +431,7 @@ public class level2Manager : MonoBehaviour {
 	IEnumerator ApareFrisca2Anim()
 	{
         yield return new WaitForSeconds (0.25f);
+		if (lastFrisca != ApareFrisca2) yield break;
         if (!MeniuFrisca1.activeInHierarchy) {
 			MeniuFrisca1.SetActive (true);
 			ApareFrisca1.SetActive (false);
@@ -438,6 +445,7 @@ public class level2Manager : MonoBehaviour {
 	IEnumerator ApareFrisca3Anim()
 	{
         yield return new WaitForSeconds (0.25f);
+		if (lastFrisca != ApareFrisca3) yield break;
         if (!MeniuFrisca2.activeInHierarchy) {
 			MeniuFrisca2.SetActive (true);
 			ApareFrisca2.SetActive (false);
