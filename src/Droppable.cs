@@ -34,7 +34,7 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
     FarfurieReapare, DropZmeuraZone, StartBlender, DragBolBlender, DropMixtZone, LameBlender, SticlaBlender, DragMixer, DropMixerZone, Bol, DropBolZone,
     DropInghetataZone, ClickFrigider, DragCaserola, DropFrigiderZone, InghetataInFrigider, UsaDeschisa, Finish;
     private Draggable DraggablelapteScript, ZmeuraBool;
-    public level1Manager OFFobj, Click1Cofrag, PrafBool, MixerBool, CastronClick;
+    public level1Manager OffManager, Click1OuManager, PrafManager, MixerManager, CastronManager;
     public void OnPointerEnter(PointerEventData eventData)
     {
     }
@@ -203,8 +203,8 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         // The level manager is found on the object tagged MainCamera; this throws if no such
         // object or component exists.
         GameObject cc = GameObject.FindGameObjectWithTag("MainCamera");
-        CastronClick = cc.GetComponent<level1Manager>();
-        CastronClick.CastronClick = true;
+        CastronManager = cc.GetComponent<level1Manager>();
+        CastronManager.CastronClick = true;
         Pos23.gameObject.SetActive(true);
     }
     /// <summary>
@@ -221,8 +221,8 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         SoundManagerScript.PlaySound("bubbleClick");
         DropMixtZone.SetActive(false);
         GameObject m = GameObject.FindGameObjectWithTag("MainCamera");
-        MixerBool = m.GetComponent<level1Manager>();
-        MixerBool.ClickMixerBool = true;
+        MixerManager = m.GetComponent<level1Manager>();
+        MixerManager.ClickMixerBool = true;
         Pos21.gameObject.SetActive(true);
     }
     /// <summary>
@@ -334,10 +334,10 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         capacCutieZaraInchis.gameObject.SetActive(true);
         capacCutieZaraInchis.SetBool("capacCutieZaharInchis", true);
         GameObject c = GameObject.FindGameObjectWithTag("MainCamera");
-        Click1Cofrag = c.GetComponent<level1Manager>();
+        Click1OuManager = c.GetComponent<level1Manager>();
         // Click1Ou must carry a Button component; enabling it is what lets the player move on to
         // the eggs.
-        Click1Cofrag.Click1Ou.GetComponent<Button>().interactable = true;
+        Click1OuManager.Click1Ou.GetComponent<Button>().interactable = true;
         DropLinguritaZahar.SetActive(false);
         Pos9.gameObject.SetActive(true);
     }
@@ -355,8 +355,8 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         DragLingurita3.SetActive(true);
         SoundManagerScript.PlaySound("bubbleClick");
         GameObject p = GameObject.FindGameObjectWithTag("MainCamera");
-        PrafBool = p.GetComponent<level1Manager>();
-        PrafBool.PrafBool = true;
+        PrafManager = p.GetComponent<level1Manager>();
+        PrafManager.PrafBool = true;
         DropBolZone.SetActive(false);
         Pos13.gameObject.SetActive(true);
 
@@ -387,8 +387,8 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         lapteGol.SetBool("LapteGol", true);
         SoundManagerScript.PlaySound("laptegol");
         GameObject g = GameObject.FindGameObjectWithTag("MainCamera");
-        OFFobj = g.GetComponent<level1Manager>();
-        OFFobj.OffBool = true;
+        OffManager = g.GetComponent<level1Manager>();
+        OffManager.OffBool = true;
         Pos4.gameObject.SetActive(true);
         DropLapte.SetActive(false);
     }
