@@ -33,7 +33,7 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
     Cutie1Dispare, Cutie2Dispare, LapteDispare, LinguritaDispare, Capac1, CapacCutieMovInchide, CapacCutieAlbastraInchide, FarfurieZmeura,
     FarfurieReapare, DropZmeuraZone, StartBlender, DragBolBlender, DropMixtZone, LameBlender, SticlaBlender, DragMixer, DropMixerZone, Bol, DropBolZone,
     DropInghetataZone, ClickFrigider, DragCaserola, DropFrigiderZone, InghetataInFrigider, UsaDeschisa, Finish;
-    private Draggable DraggablelapteScript, ZmeuraBool;
+    private Draggable DraggablelapteScript, DraggableZmeuraScript;
     public level1Manager OffManager, Click1OuManager, PrafManager, MixerManager, CastronManager;
     public void OnPointerEnter(PointerEventData eventData)
     {
@@ -284,8 +284,8 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         // Raspberries can be dragged only after this flag is set; the object tagged Zmeura must
         // exist here or this throws.
         GameObject z = GameObject.FindGameObjectWithTag("Zmeura");
-        ZmeuraBool = z.GetComponent<Draggable>();
-        ZmeuraBool.DragZmeuraBool = true;
+        DraggableZmeuraScript = z.GetComponent<Draggable>();
+        DraggableZmeuraScript.DragZmeuraBool = true;
         // A horizontal position of 1 scrolls the view fully to the right, bringing the next
         // ingredients into sight.
         GameObject.Find("ScrollView").GetComponent<ScrollRect>().horizontalNormalizedPosition = 1;

@@ -44,7 +44,7 @@ public class level1Manager : MonoBehaviour {
 	public Animator Pos19,Pos20,Pos21,Pos22,Pos23,Pos25,Pos26;
 
 	private Draggable DraggableLapteScript;
-	private Draggable BolBool;
+	private Draggable DraggableBolBlenderScript;
 
 	public bool SticlaLapte;
 	public bool OffBool;
@@ -189,8 +189,8 @@ public class level1Manager : MonoBehaviour {
 		// Needs exactly one active object tagged BolBlender once DragBolBolnder is shown; if none
 		// is found, b is null and the next line throws.
 		GameObject b=GameObject.FindGameObjectWithTag ("BolBlender");
-		BolBool=b.GetComponent<Draggable>();
-		BolBool.DragBolBlender=true;
+		DraggableBolBlenderScript=b.GetComponent<Draggable>();
+		DraggableBolBlenderScript.DragBolBlender=true;
 		// Scrolls to 70% of the width, where the dragged bowl is meant to land.
 		GameObject.Find ("ScrollView").GetComponent<ScrollRect> ().horizontalNormalizedPosition = 0.7f;
 		//Hands
