@@ -174,23 +174,23 @@ public class MoregamesXML : MonoBehaviour {
         }
     }
 
-    IEnumerator GetImage(string img, int i) //Download image
+    IEnumerator GetImage(string url, int i) //Download image
     {
-        WWW W = new WWW(img);
-        yield return W;
-        Texture2D te = W.texture;
-        if (i == 1 && W.error == null){ img1.texture = te; }
-        if (i == 2 && W.error == null) { img2.texture = te; }
-        if (i == 3 && W.error == null) { img3.texture = te; }
-        if (i == 4 && W.error == null) { img4.texture = te; }
-        if (i == 5 && W.error == null) { img5.texture = te; }
-        if (i == 6 && W.error == null) { img6.texture = te; }
-        if (i == 7 && W.error == null) { img7.texture = te; }
-        if (i == 8 && W.error == null) { img8.texture = te; }
+        WWW www = new WWW(url);
+        yield return www;
+        Texture2D texture = www.texture;
+        if (i == 1 && www.error == null){ img1.texture = texture; }
+        if (i == 2 && www.error == null) { img2.texture = texture; }
+        if (i == 3 && www.error == null) { img3.texture = texture; }
+        if (i == 4 && www.error == null) { img4.texture = texture; }
+        if (i == 5 && www.error == null) { img5.texture = texture; }
+        if (i == 6 && www.error == null) { img6.texture = texture; }
+        if (i == 7 && www.error == null) { img7.texture = texture; }
+        if (i == 8 && www.error == null) { img8.texture = texture; }
 		// Slots 9 and 10 are null-checked, so a panel can be built with only eight images
 		// assigned.
-		if (i == 9 && W.error == null && img9 != null) { img9.texture = te; }
-		if (i == 10 && W.error == null && img10 != null) { img10.texture = te; }
+		if (i == 9 && www.error == null && img9 != null) { img9.texture = texture; }
+		if (i == 10 && www.error == null && img10 != null) { img10.texture = texture; }
 
     }
 }
