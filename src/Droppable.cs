@@ -239,7 +239,7 @@ public class Droppable : MonoBehaviour, IDropHandler, IPointerEnterHandler, IPoi
         Pos19.gameObject.SetActive(true);
     }
     /// <summary>
-    /// Mixing takes about 5.2 seconds before the spoon reappears, then the boxes, milk and spoon
+    /// Mixing takes about 4.9 seconds before the spoon reappears, then the boxes, milk and spoon
     /// are cleared one by one at 0.3 to 0.4 second steps before the raspberry stage opens.
     /// </summary>
     IEnumerator MestecaPraf()
